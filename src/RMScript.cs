@@ -65,6 +65,7 @@ public partial class RMScript : RandomMap
 
     public void TriggerEffect_ModifyUnit()
     {
+        AddTriggerEffect("Modify Unit");
     }
 
     public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, RMScript.ModifyProtoUnitFields field, float delta)
@@ -98,7 +99,7 @@ public partial class RMScript : RandomMap
 
     public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
     {
-        AddTriggerEffect("Player Destroy All Buildings");
+        AddTriggerEffect("Player Destroy All Units");
         SetTriggerEffectParamInt("Player", playerID, false);
     }
 
