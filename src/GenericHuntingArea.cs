@@ -6,9 +6,9 @@ public class GenericHuntingArea
 {
     public Area MainArea;
 
-    private string m_HuntableType;
+    private readonly string m_HuntableType;
 
-    private int m_Count;
+    private readonly int m_Count;
 
     public GenericHuntingArea(RMScript.TerrainPickerRegionType region, string huntableType, int count)
     {
