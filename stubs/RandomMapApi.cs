@@ -401,7 +401,7 @@ public class ObjectDef
     /// </summary>
     public void PlaceAtLoc(int player, float x, float y, int count = 1)
     {
-        RandomMap.Record.Add("object " + m_Name + ": " + string.Join(", ", m_Items) + "; " + count + " placed");
+        RandomMap.Record.Add(Placed(count));
     }
 
     /// <summary>
@@ -409,7 +409,12 @@ public class ObjectDef
     /// </summary>
     public void PlaceInArea(int player, Area area)
     {
-        RandomMap.Record.Add("object " + m_Name + ": " + string.Join(", ", m_Items) + "; 1 placed in " + area.Name);
+        RandomMap.Record.Add(Placed(1) + " in " + area.Name);
+    }
+
+    private string Placed(int count)
+    {
+        return "object " + m_Name + ": " + string.Join(", ", m_Items) + "; " + count + " placed";
     }
 
     /// <summary>
