@@ -16,7 +16,7 @@ public partial class RMScript
 
         public string grassBladesType;
 
-        public RMScript.TerrainPickerRegionType region;
+        public TerrainPickerRegionType region;
     }
 
     public enum TerrainPickerRegionType
@@ -52,7 +52,7 @@ public partial class RMScript
 
     public string grassBladesType;
 
-    public RMScript.TerrainPickerRegionType region;
+    public TerrainPickerRegionType region;
 
     public string huntableType;
 
@@ -76,16 +76,16 @@ public partial class RMScript
     /// </summary>
     private void GetTerrain(string terrainName)
     {
-        terrainList["Greek Coast"] = new RMScript.TerrainData
+        terrainList["Greek Coast"] = new TerrainData
         {
             waterType = "CoastWater",
             baseMix = "GreekGrass",
             forestType = "GreekForest",
             stragglerTreeType = "TreeOlive",
             grassBladesType = "GrassBlades",
-            region = RMScript.TerrainPickerRegionType.Mediterranean
+            region = TerrainPickerRegionType.Mediterranean
         };
-        animalList[RMScript.TerrainPickerRegionType.Mediterranean] = new RMScript.AnimalCollective
+        animalList[TerrainPickerRegionType.Mediterranean] = new AnimalCollective
         {
             huntableType = "Deer",
             predatorType = "Wolf",

@@ -41,8 +41,8 @@ public partial class RMScript
     internal void UtilsGT_Init()
     {
         TriggerEffect_QuestVarSet(_gtPlayerTier, _gtTier);
-        TriggerEffect_ModifyProtounit(0, _gtNuggetGuardianType, RMScript.ModifyProtoUnitFields.Hitpoints, _gtNuggetHp[_gtTier]);
-        TriggerEffect_ModifyProtounit(0, _gtNuggetGuardianType, RMScript.ModifyProtoUnitFields.MeleeDps, _gtNuggetMeleeDps[_gtTier]);
-        TriggerEffect_ModifyProtounit(0, _gtNuggetGuardianType, RMScript.ModifyProtoUnitFields.RangedDps, _gtNuggetRangedDps[_gtTier]);
+        TriggerEffect_ModifyProtounit(0, _gtNuggetGuardianType, ModifyProtoUnitFields.Hitpoints, _gtNuggetHp[_gtTier]);
+        TriggerEffect_ModifyProtounit(0, _gtNuggetGuardianType, ModifyProtoUnitFields.MeleeDps, _gtNuggetMeleeDps[_gtTier]);
+        TriggerEffect_ModifyProtounit(0, _gtNuggetGuardianType, ModifyProtoUnitFields.RangedDps, _gtNuggetRangedDps[_gtTier]);
     }
 }

@@ -1,8 +1,10 @@
+using System.Collections.Generic;
+
 public partial class RMScript : RandomMap
 {
-    public System.Collections.Generic.Dictionary<string, RMScript.TerrainData> terrainList = new System.Collections.Generic.Dictionary<string, RMScript.TerrainData>();
+    public Dictionary<string, TerrainData> terrainList = new Dictionary<string, TerrainData>();
 
-    public System.Collections.Generic.Dictionary<RMScript.TerrainPickerRegionType, RMScript.AnimalCollective> animalList = new System.Collections.Generic.Dictionary<RMScript.TerrainPickerRegionType, RMScript.AnimalCollective>();
+    public Dictionary<TerrainPickerRegionType, AnimalCollective> animalList = new Dictionary<TerrainPickerRegionType, AnimalCollective>();
 
     private Class playerGroupingClass = new Class("player Grouping");
 
@@ -68,13 +70,13 @@ public partial class RMScript : RandomMap
         AddTriggerEffect("Modify Unit");
     }
 
-    public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, RMScript.ModifyProtoUnitFields field, float delta)
+    public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, ModifyProtoUnitFields field, float delta)
     {
         // Defaults the relativity to "Absolute".
         TriggerEffect_ModifyProtounit(playerID, strUnit, field, delta, "Absolute");
     }
 
-    public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, RMScript.ModifyProtoUnitFields field, float delta, string strRelativity)
+    public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, ModifyProtoUnitFields field, float delta, string strRelativity)
     {
         AddTriggerEffect("Modify ProtoUnit");
         SetTriggerEffectParamInt("PlayerID", playerID, false);
