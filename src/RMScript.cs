@@ -762,11 +762,10 @@ public partial class RMScript : RandomMap
             generalHuntingArea.Place();
         }
         SetStatusText("", 0.83f);
-        var predatorCount = -1;
         var predator = new ObjectDef("predator");
         // The predator count lies between 1 and suggestedPredatorNum, inclusive or exclusive as
         // RandInt defines its upper bound.
-        predatorCount = RandInt(1, suggestedPredatorNum);
+        var predatorCount = RandInt(1, suggestedPredatorNum);
         predator.AddItem(predatorType, predatorCount, 4.0f);
         predator.SetMinDistance(0.0f);
         predator.SetMaxDistance(XFractionToMeters(0.5f));
