@@ -652,7 +652,7 @@ public partial class RMScript : RandomMap
             // largest hills can also be the tallest. For example, 350 tiles gives 2.0 + 150/300 =
             // 2.5. The lower bound of RandFloat stays at 2.0, so a 200-tile hill always gets
             // height 2.0.
-            var maxHillHeight = 2.0f + (1.0f * (hillTiles - 200) / 300.0f);
+            var maxHillHeight = 2.0f + (hillTiles - 200) / 300.0f;
             var hillHeight = RandFloat(2.0f, maxHillHeight);
             hillArea.SetBaseHeight(hillHeight);
             // Cast from a raw enum value. Changing it changes the hill profile for every hill.
